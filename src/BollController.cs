@@ -149,7 +149,7 @@ public class BollController : MonoBehaviour
             if (BollSpawn())
             {
                 bollSize = 0.37f;
-                bollSpeed = 0f;
+                bollSpeed = 4f;
                 CurrentbollType = DiffBolls.ordianry;
                 doubleTapPanel.SetActive(true);
                 player.SetActive(true);
