@@ -19,7 +19,7 @@ namespace UnityEngine
 
         protected AndroidJavaObject(string className, bool quiet) { this.className = className; }
 
-        protected static string Args(object[] args) { return "(" + string.Join(", ", args.Select(a => a + "")) + ")"; }
+        protected static string Args(object[] args) { return args == null ? "" : "(" + string.Join(", ", args.Select(a => a + "")) + ")"; }
 
         /// <summary>A string answer is the member's Java name; an object answer stands for the returned Java object.</summary>
         protected T Answer<T>(string call, string member, object[] args)
@@ -34,7 +34,7 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { Answer<object>("call", methodName, args); }
 
-        public T GetStatic<T>(string fieldName) { return Answer<T>("get", fieldName, new object[0]); }
+        public T GetStatic<T>(string fieldName) { return Answer<T>("get", fieldName, null); }
 
         public T CallStatic<T>(string methodName, params object[] args) { return Answer<T>("call static", methodName, args); }
 
