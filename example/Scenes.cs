@@ -11,7 +11,8 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    /// <summary>One pooled power-up for each PowerUpMovement flag, named after the flag.</summary>
+    /// <summary>The PowerUpMovement flags: one pooled power-up for each, named PowerUp and the flag, and
+    /// one brick dropping it, named Brick and the flag.</summary>
     public static readonly string[] PowerUps = { "BarShoot", "BigBar", "InverseMovement", "SmallBar", "BombBoll", "PasserBoll",
         "BigBoll", "BollShoot", "DeadBoll", "InfinteBoll", "SmallBoll", "SpeedDown", "SpeedUp", "ThreeBolls", "OneUp" };
 
@@ -154,7 +155,7 @@ public static class Scenes
 
     static GameObject PowerUp(string flag)
     {
-        GameObject powerUp = Prefab(flag, "PowerUp");
+        GameObject powerUp = Prefab("PowerUp" + flag, "PowerUp");
         PowerUpMovement movement = powerUp.AddComponent<PowerUpMovement>();
         movement.barPowerUps = new PowerUpMovement.BarChange();
         movement.bollTypePowerUps = new PowerUpMovement.BollTypes();
@@ -185,7 +186,7 @@ public static class Scenes
         Dictionary<string, GameObject> powerUps = PowerUps.ToDictionary(flag => flag, PowerUp);
         AdvPoolingSystem pool = Obj("Polling", "Polling").AddComponent<AdvPoolingSystem>();
         pool.poolingItems = bolls.Select(boll => Item(boll, 3, true)).Concat(powerUps.Values.Select(p => Item(p, 1, true)))
-            .Concat(new[] { Item(barBullet, 5, false), Item(bollBullet, 5, true) }).ToArray();
+            .Concat(new[] { Item(barBullet, 16, false), Item(bollBullet, 5, true) }).ToArray();
         pool.poolingItems[0].isMinMaintained = true;
         pool.poolingItems[0].minAmount = 3;
 
