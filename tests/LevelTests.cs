@@ -1,0 +1,237 @@
+/*
+ * A level's jobs: ads, HUD, paddle, the ball's life, bricks, the pool, teleporters, sounds, moving
+ * obstacles and the screen fit.
+ */
+using System;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests : GameTest
+{
+    static readonly string today = DateTime.Now.ToString("MM:dd:yyyy");
+
+    static void LoseBall() { Run("trigger Boll DeadZone; frames 1"); }
+
+    [Fact]
+    public void InterstitialIsUnityAdsEveryThirdElseStartApp()
+    {
+        Level();
+        Run("click Ads showAd; click Ads showAd; click Ads showAd; click Ads showAd");
+        Assert.Equal(2, Count("Unity Ads: show"));
+        Assert.Equal(2, Count("StartApp: showAd"));
+        Assert.Equal(4, PlayerPrefs.GetInt("OrdinaryAdsCount"));
+    }
+
+    [Fact]
+    public void InterstitialPastThirtyADayIsStartAppAndANewDayCountsAgain()
+    {
+        PlayerPrefs.SetString("OrdinaryAddsTime", today);
+        PlayerPrefs.SetInt("OrdinaryAdsCount", 30);
+        Level();
+        Run("click Ads showAd");
+        Assert.Equal(0, Count("Unity Ads: show"));
+        Assert.Equal(31, PlayerPrefs.GetInt("OrdinaryAdsCount"));
+        PlayerPrefs.SetString("OrdinaryAddsTime", "01:01:2000");
+        Program.Start();
+        Level();
+        Run("click Ads showAd");
+        Assert.Equal(1, Count("Unity Ads: show"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OrdinaryAdsCount"));
+    }
+
+    [Fact]
+    public void RewardedAdAfterGameOverGivesALifeAndResumes()
+    {
+        Level();
+        LoseBall();
+        LoseBall();
+        LoseBall();
+        Assert.True(Active("GameOver"));
+        Run("click Ads showRewaredAd; frames 1");
+        Assert.False(Active("GameOver"));
+        Assert.True(Active("Player"));
+        Assert.True(Get<Rigidbody2D>("Boll").isKinematic);
+        Assert.Equal(1, PlayerPrefs.GetInt("RewardedAddsCount"));
+    }
+
+    [Fact]
+    public void RewardedAdPastFiveADayOnlyToasts()
+    {
+        PlayerPrefs.SetString("RewardedAddsTime", today);
+        PlayerPrefs.SetInt("RewardedAddsCount", 5);
+        Level();
+        Run("click Ads showRewaredAd");
+        Assert.Equal(1, Count("Toast: Daily Limit is Finished"));
+        Assert.Equal(0, Count("Unity Ads: show"));
+        Assert.Equal("Lifes: 2", Text("Lifes"));
+    }
+
+    [Fact]
+    public void HudShowsScoreWaveAndLivesAndTheHighScoreOnlyRises()
+    {
+        PlayerPrefs.SetInt("HighScore", 50);
+        Level();
+        Run("click Temp SetLevel 2; collide Boll BrickBigBar");
+        Assert.Equal("Wave 2", Text("Wave"));
+        Assert.Equal("Score: 10", Text("Score"));
+        Assert.Equal("Lifes: 2", Text("Lifes"));
+        Assert.Equal(10, PlayerPrefs.GetInt("Score"));
+        LoseBall();
+        LoseBall();
+        LoseBall();
+        Assert.True(Active("GameOver"));
+        Assert.Equal(50, PlayerPrefs.GetInt("HighScore"));
+    }
+
+    [Fact]
+    public void LivesAreAtLeastThreeOnLoad()
+    {
+        PlayerPrefs.SetInt("lifes", 1);
+        Program.Start();
+        Run("frames 1");
+        Assert.Equal("Lifes: 3", Text("Lifes"));
+        Assert.Equal(3, PlayerPrefs.GetInt("lifes"));
+    }
+
+    [Fact]
+    public void PaddleFollowsTheTouchInsideTheCameraUnlessPaused()
+    {
+        Level();
+        Run("touch 600 100; frames 1");
+        Assert.Equal(1.5625f, Position("Player").x, 3);
+        Run("touch 800 100; frames 1");
+        Assert.Equal(3.125f, Position("Player").x, 3);
+        Run("click Canvas ActiveGameOver; touch 400 100; frames 1");
+        Assert.Equal(3.125f, Position("Player").x, 3);
+        Run("click Player DestroyPlayer");
+        Assert.False(Active("Player"));
+        Assert.True(Active("Explosion"));
+    }
+
+    [Fact]
+    public void BallWaitsOnThePaddleLaunchesOnDoubleTapAndRespawnsAtStartSpeed()
+    {
+        Level();
+        Assert.Equal(-3.65f, Position("Boll").y, 3);
+        Assert.True(Active("DoubleTap"));
+        Run("touch 800 100; frames 1");
+        Assert.Equal(2.625f, Position("Boll").x, 3);
+        Run("touch 800 100 2; frames 1; release");
+        Assert.False(Active("DoubleTap"));
+        Assert.Equal(4f, Velocity("Boll").y, 2);
+        Run("frames 100");
+        Assert.True(Velocity("Boll").y > 4.03f);
+        LoseBall();
+        Assert.Equal("Lifes: 1", Text("Lifes"));
+        Assert.True(Active("Player"));
+        Launch();
+        Assert.Equal(4f, Velocity("Boll").y, 2);
+    }
+
+    [Fact]
+    public void LosingTheLastLifeIsGameOverWithTheHighScore()
+    {
+        Level();
+        Run("collide Boll BrickBigBar");
+        LoseBall();
+        LoseBall();
+        Assert.False(Active("GameOver"));
+        LoseBall();
+        Assert.True(Active("GameOver"));
+        Assert.False(Active("Player"));
+        Assert.False(Active("Boll"));
+        Assert.Equal(10, PlayerPrefs.GetInt("HighScore"));
+    }
+
+    [Fact]
+    public void HitBrickBreaksForScore()
+    {
+        Level();
+        Launch();
+        Run("collide Boll BrickBigBar");
+        Assert.False(Active("BrickBigBar"));
+        Assert.Equal(10, PlayerPrefs.GetInt("Score"));
+    }
+
+    [Fact]
+    public void PoolFillsHandsOutKeepsItsMinimumAndTakesBack()
+    {
+        Level();
+        AdvPoolingSystem pool = Get<AdvPoolingSystem>("Polling");
+        Assert.Equal(3, Pooled("Boll"));
+        Assert.Equal(4, pool.poolingItems[0].amount);
+        Run("trigger Boll DeadZone");
+        Assert.Equal(4, Pooled("Boll"));
+        Run("frames 1");
+        Assert.Equal(3, Pooled("Boll"));
+        Assert.Equal(1, Pooled("PowerUpBigBar"));
+        Run("collide Boll BrickBigBar");
+        Assert.Equal(0, Pooled("PowerUpBigBar"));
+    }
+
+    static int Pooled(string name)
+    {
+        int count = 0;
+        foreach (Transform t in Obj("Polling").transform) if (t.name == name && !t.gameObject.activeSelf) count++;
+        return count;
+    }
+
+    [Fact]
+    public void TeleporterMovesEveryOtherEntryKeepingOffsetAndFlipsWhenInverse()
+    {
+        Level();
+        Launch();
+        Vector3 start = Position("Boll");
+        Run("trigger Boll TeleporterA");
+        Assert.Equal(start.x + 5, Position("Boll").x, 3);
+        Assert.Equal(start.y, Position("Boll").y, 3);
+        Assert.True(Velocity("Boll").y > 0);
+        Run("trigger Boll TeleporterB");
+        Assert.Equal(start.x + 5, Position("Boll").x, 3);
+        Run("trigger Boll TeleporterB");
+        Assert.Equal(start.x, Position("Boll").x, 3);
+        Assert.True(Velocity("Boll").y < 0);
+    }
+
+    [Fact]
+    public void BallSoundsOnCollisionButNotOnAnOrdinaryTrigger()
+    {
+        Level();
+        Run("trigger Boll TeleporterA");
+        Assert.False(Get<AudioSource>("Boll").isPlaying);
+        Run("collide Boll BrickBigBar");
+        Assert.True(Get<AudioSource>("Boll").isPlaying);
+    }
+
+    [Fact]
+    public void ObstaclesMoveByTheirPatterns()
+    {
+        Level();
+        Quaternion spin = Obj("Spinning").transform.rotation;
+        Vector3 push = Position("HorizontalPattern");
+        Run("frames 10");
+        Assert.Equal(-1f, 2 * Math.Atan2(Obj("Spinning").transform.rotation.z, Obj("Spinning").transform.rotation.w) * 180 / Math.PI
+            - 2 * Math.Atan2(spin.z, spin.w) * 180 / Math.PI, 3);
+        Vector3 sin = Position("SinCurve");
+        Assert.Equal(0.8f + Mathf.Sin(Time.time), sin.y, 3);
+        Assert.Equal(Mathf.Cos(Time.time), Position("CosCurve").x, 3);
+        Assert.Equal(-1 + Math.Abs(Mathf.Sin(Time.time)), Position("NewPattern2").y, 3);
+        float angle = Get<NewPattern>("NewPattern").angle - 0.01f;
+        Assert.Equal(-1.5f + 4 * Mathf.Cos(angle), Position("NewPattern").x, 3);
+        Assert.Equal(push.x - 0.1f, Position("HorizontalPattern").x, 3);
+        Run("frames 1");
+        Assert.Equal(sin.y, Position("Tracking").y, 3);
+        Rigidbody body = Get<Rigidbody>("HorizontalRotation");
+        Assert.False(body.useGravity);
+        Assert.Equal(RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY, body.constraints);
+        Assert.Equal(1f, body.angularVelocity.z);
+    }
+
+    [Fact]
+    public void BackgroundIsStretchedToTheScreen()
+    {
+        Run("screen 1080 1920");
+        Level();
+        Assert.Equal(0.9f, Obj("Background").transform.localScale.x, 3);
+    }
+}
