@@ -24,8 +24,9 @@ public static class Scenes
         Temp();
         GameObject canvas = Obj("Canvas", "Canvas");
         WindowPanelManager panels = canvas.AddComponent<WindowPanelManager>();
+        int stage = Enumerable.Range(1, 9).FirstOrDefault(s => name == "Level_1_" + s);
         if (name == "MainMenu") MainMenu(panels);
-        else if (Enumerable.Range(1, 9).Any(stage => name == "Level_1_" + stage)) Level(canvas);
+        else if (stage > 0) Level(canvas, 1, stage);
         else Debug.Log("Scene '" + name + "' is not in the build");
     }
 
@@ -174,7 +175,7 @@ public static class Scenes
         return new AdvPoolingSystem.PoolingItems { prefab = prefab, amount = amount, poolExpand = poolExpand };
     }
 
-    static void Level(GameObject canvas)
+    static void Level(GameObject canvas, int mission, int stage)
     {
         UiController ui = canvas.AddComponent<UiController>();
         ui.gameOverPanel = Obj("GameOver", parent: canvas);
@@ -201,7 +202,11 @@ public static class Scenes
         bollController.doubleTapPanel = Obj("DoubleTap", parent: canvas);
         bollController.bollTypes = bolls;
 
-        Obj("BrickController", "BrickController").AddComponent<LevelArrangement>().powerUpActivate = true;
+        LevelArrangement bricks = Obj("BrickController", "BrickController").AddComponent<LevelArrangement>();
+        bricks.powerUpActivate = true;
+        bricks.missionIndex = mission;
+        bricks.stageIndex = stage;
+        bricks.playAds = Obj("Ads").AddComponent<PlayAds>();
         for (int i = 0; i < PowerUps.Length; i++)
             Obj("Brick" + PowerUps[i], "Brick", x: -2 + i % 5, y: 2 + 0.4f * (i / 5)).AddComponent<ActivatePowerUp>().powerUpPreFab = powerUps[PowerUps[i]];
         Obj("DeadZone", "DeadZone", y: -5.5f);
@@ -223,6 +228,5 @@ public static class Scenes
         Obj("HorizontalRotation", x: 1, y: -0.5f).AddComponent<HorizontalRotation>();
         Obj("Tracking").AddComponent<Tracking>().trackingObj = sinCurve;
         Obj("Background").AddComponent<ObjectScalling>();
-        Obj("Ads").AddComponent<PlayAds>();
     }
 }

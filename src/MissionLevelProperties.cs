@@ -19,7 +19,7 @@ public class MissionLevelProperties : MonoBehaviour
     /// <summary>
     /// no of levels in each missions
     /// </summary>
-    private const int NO_STAGES = 9;
+    public const int NO_STAGES = 9;
 
     /// <summary>
     /// returns lock status of levels in two dimensional array format

@@ -33,6 +33,12 @@ public abstract class GameTest : IDisposable
     /// <summary>Stage 1 loaded from the menu, its first ball waiting on the paddle.</summary>
     protected static void Level() { Run("click Menu LoadLevel Stage1; frames 6"); }
 
+    /// <summary>The ball breaks every brick of the level.</summary>
+    protected static void ClearBricks()
+    {
+        foreach (string powerUp in Scenes.PowerUps) Run("collide Boll Brick" + powerUp);
+    }
+
     protected static void Launch() { Run("touch 400 200 2; frames 2; release"); }
 
     /// <summary>The ball breaks the power-up's brick and the paddle catches what drops.</summary>

@@ -13,10 +13,13 @@ public class LevelTests : GameTest
     static void LoseBall() { Run("trigger Boll DeadZone; frames 1"); }
 
     [Fact]
-    public void InterstitialIsUnityAdsEveryThirdElseStartApp()
+    public void CompletedLevelShowsOneInterstitialThenUnityAdsEveryThirdElseStartApp()
     {
         Level();
-        Run("click Ads showAd; click Ads showAd; click Ads showAd; click Ads showAd");
+        ClearBricks();
+        Run("frames 2");
+        Assert.Equal(1, Count("Unity Ads: show"));
+        Run("click Ads showAd; click Ads showAd; click Ads showAd");
         Assert.Equal(2, Count("Unity Ads: show"));
         Assert.Equal(2, Count("StartApp: showAd"));
         Assert.Equal(4, PlayerPrefs.GetInt("OrdinaryAdsCount"));
@@ -70,9 +73,8 @@ public class LevelTests : GameTest
     public void HudShowsScoreWaveAndLivesAndTheHighScoreOnlyRises()
     {
         PlayerPrefs.SetInt("HighScore", 50);
-        Level();
-        Run("click Temp SetLevel 2; collide Boll BrickBigBar");
-        Assert.Equal("Wave 2", Text("Wave"));
+        Run("click Menu LoadLevel Stage3; frames 6; collide Boll BrickBigBar");
+        Assert.Equal("Wave 3", Text("Wave"));
         Assert.Equal("Score: 10", Text("Score"));
         Assert.Equal("Lifes: 2", Text("Lifes"));
         Assert.Equal(10, PlayerPrefs.GetInt("Score"));

@@ -22,16 +22,22 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void UnlockedStageIsKeptAndShownOpen()
+    public void CompletedLevelUnlocksTheNextStageKeptAndShownOpenButTheLastOpensNothing()
     {
         Assert.True(Active("Stage2Locked"));
         Assert.False(Get<Button>("Stage2").interactable);
-        Run("click Temp setStageStatus 1 2 true");
+        Level();
+        ClearBricks();
+        Run("frames 1");
         Program.Start();
         Assert.True(Active("Stage2Open"));
         Assert.False(Active("Stage2Locked"));
         Assert.True(Get<Button>("Stage2").interactable);
         Assert.False(Active("Stage3Open"));
+        Run("click Menu LoadLevel Stage9; frames 6");
+        ClearBricks();
+        Run("frames 1");
+        Assert.Equal(new[] { "Mission_1_2" }, Engine.Prefs().Select(p => p.Key).Where(k => k.StartsWith("Mission_")));
     }
 
     [Fact]
