@@ -137,8 +137,9 @@ public static class Scenes
     static GameObject Bullet(string name)
     {
         GameObject bullet = Prefab(name, "Bullet");
-        bullet.AddComponent<Rigidbody2D>().velocity = new Vector2(0, 6);
+        bullet.AddComponent<Rigidbody2D>();
         bullet.AddComponent<Properties>();
+        bullet.AddComponent<BulletMovement>();
         return bullet;
     }
 

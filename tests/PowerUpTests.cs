@@ -122,14 +122,28 @@ public class PowerUpTests : GameTest
     }
 
     [Fact]
-    public void BallShootGrowsItsPoolButBarBulletsDoNot()
+    public void BulletsRiseBreakTheBrickTheyHitAndGoBackToThePoolWhichOnlyTheBallsGrow()
     {
         PickUp("BollShoot");
         Run("frames 100");
         Assert.Equal(18, Live("BollBullet"));
+        GameObject bollBullet = Obj("BollBullet");
+        Run("collide BollBullet BrickBigBar");
+        Assert.False(bollBullet.activeSelf);
+        Assert.False(Active("BrickBigBar"));
         PickUp("BarShoot");
+        Run("frames 5");
+        Assert.Equal(-3.8f + 5 * 0.02f * 6, Position("BarBullet").y, 3);
         Run("frames 100; click Player ActivateBarShoot; frames 100");
         Assert.Equal(16, Live("BarBullet"));
+        GameObject barBullet = Obj("BarBullet");
+        Run("collide BarBullet BrickOneUp");
+        Assert.False(barBullet.activeSelf);
+        Assert.False(Active("BrickOneUp"));
+        Assert.True(Active("PowerUpOneUp"));
+        Assert.Equal(40, PlayerPrefs.GetInt("Score"));
+        Run("click Player ActivateBarShoot; frames 1");
+        Assert.True(barBullet.activeSelf);
     }
 
     [Fact]
