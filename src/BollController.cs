@@ -150,6 +150,8 @@ public class BollController : MonoBehaviour
             {
                 bollSize = 0.37f;
                 bollSpeed = 4f;
+                deltaBollSpeed = 0;
+                StopCoroutine("BollSpeedChanger");
                 CurrentbollType = DiffBolls.ordianry;
                 doubleTapPanel.SetActive(true);
                 player.SetActive(true);

@@ -42,9 +42,13 @@ public class PlayerPowerUpsController : MonoBehaviour {
 		advPoolingSystem = GameObject.FindGameObjectWithTag ("Polling").GetComponent<AdvPoolingSystem> ();
 	}
 
-	void Start () 
+	/// <summary>
+	/// Deactivating the paddle stops the timers, so the paddle of a new life starts normal.
+	/// </summary>
+	void OnEnable ()
 	{
 		barSize = DEFAULT_MEDIUM_BAR_SIZE;
+		playerMovement.inverseVariable = 1;
 	}
 	
 	void Update () {

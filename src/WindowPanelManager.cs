@@ -1,6 +1,6 @@
 /*
  * Keeps one menu panel open at a time, on the Canvas object. OpenPanel shows a panel by its Animator
- * and closes the one open before; CloseCurrent closes the open one.
+ * (again, if a back button hid it) and closes the one open before; CloseCurrent closes the open one.
  */
 using UnityEngine;
 
@@ -10,6 +10,7 @@ public class WindowPanelManager : MonoBehaviour {
 
 	public void OpenPanel(Animator anim){
 		if(currentPanel == anim){
+			anim.gameObject.SetActive (true);
 			return;
 		}
 		anim.gameObject.SetActive (true);

@@ -123,11 +123,14 @@ public class LevelTests : GameTest
         Assert.Equal(4f, Velocity("Boll").y, 2);
         Run("frames 100");
         Assert.True(Velocity("Boll").y > 4.03f);
+        PickUp("SpeedUp");
         LoseBall();
         Assert.Equal("Lifes: 1", Text("Lifes"));
         Assert.True(Active("Player"));
         Launch();
         Assert.Equal(4f, Velocity("Boll").y, 2);
+        Run("frames 500");
+        Assert.Equal(4.2f, Get<BollController>("BollController").bollSpeed, 2);
     }
 
     [Fact]

@@ -16,6 +16,8 @@ public class MenuTests : GameTest
         Run("click Canvas OpenPanel ExtraLifes; click Canvas OpenPanel Upgrades");
         Assert.False(Active("ExtraLifes"));
         Assert.True(Active("Upgrades"));
+        Run("click Menu setDeactiveGameObject Upgrades; click Canvas OpenPanel Upgrades");
+        Assert.True(Active("Upgrades"));
         Run("click Canvas CloseCurrent; click Menu setDeactiveGameObject Missions");
         Assert.False(Active("Upgrades"));
         Assert.False(Active("Missions"));

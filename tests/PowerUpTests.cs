@@ -53,6 +53,9 @@ public class PowerUpTests : GameTest
         Assert.Equal(1f, BarWidth());
         Assert.Equal(1.5625f, Position("Player").x, 3);
         Assert.Equal(16, Live("BarBullet"));
+        Run("click Player ActivateBigBar; click Player ActivateBarInverse; frames 1; trigger Boll DeadZone; frames 2");
+        Assert.Equal(1f, BarWidth());
+        Assert.Equal(1, Get<PlayerMovement>("Player").inverseVariable);
     }
 
     [Fact]
