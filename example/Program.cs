@@ -105,9 +105,13 @@ public static class Program
         return type == typeof(GameObject) ? g : (object)g.GetComponent(type);
     }
 
+    /// <summary>One line: the position, the rotation about z in degrees (+ 0 prints -0 as 0), the scale, then the components.</summary>
     static void Show(GameObject g)
     {
-        string line = g.name + (g.activeInHierarchy ? "" : " (inactive)") + " pos=" + g.transform.position + " scale=" + g.transform.localScale;
+        Quaternion q = g.transform.rotation;
+        double z = Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.y * q.y + q.z * q.z)) * 180 / Math.PI;
+        string line = g.name + (g.activeInHierarchy ? "" : " (inactive)") + " pos=" + g.transform.position + " rot=" + Engine.Num((float)Math.Round(z, 1) + 0f)
+            + " scale=" + g.transform.localScale;
         foreach (Component c in g.GetComponents<Component>())
         {
             if (c is Text) line += " text=\"" + ((Text)c).text + "\"";

@@ -205,7 +205,10 @@ public class LevelTests : GameTest
         Run("trigger Boll TeleporterA");
         Assert.False(Get<AudioSource>("Boll").isPlaying);
         Run("collide Boll BrickBigBar");
-        Assert.True(Get<AudioSource>("Boll").isPlaying);
+        AudioSource sound = Get<AudioSource>("Boll");
+        Assert.True(sound.isPlaying);
+        Run("trigger Boll DeadZone");
+        Assert.False(sound.isPlaying);
     }
 
     [Fact]
@@ -230,6 +233,9 @@ public class LevelTests : GameTest
         Assert.False(body.useGravity);
         Assert.Equal(RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY, body.constraints);
         Assert.Equal(1f, body.angularVelocity.z);
+        Run("show Spinning; show HorizontalRotation");
+        Assert.Equal(1, Count("Spinning pos=(-1.5, 0.8, 0) rot=-1.3 "));
+        Assert.Equal(1, Count("HorizontalRotation pos=(1, -0.5, 0) rot=14.9 "));
     }
 
     [Fact]

@@ -40,13 +40,13 @@ public class PowerUpTests : GameTest
     [Fact]
     public void PaddleGrowsShootsAndMovesInvertedForATime()
     {
-        Run("click Temp setBigBarLifeTime 1; click Temp setBarInverseMovementLifeTime 1");
+        Run("click Temp setBigBarLifeTime 1; click Temp setBarInverseMovementLifeTime 1; touch 656 100; frames 1; release");
         PickUp("BigBar");
         PickUp("InverseMovement");
         PickUp("BarShoot");
         Assert.Equal(1.3f, BarWidth());
         Assert.Equal(1, Live("BarBullet"));
-        Assert.Equal(Position("GunLeft").ToString(), Position("BarBullet").ToString());
+        Assert.Equal(new Vector3(1.6f, -3.8f, 0).ToString(), Position("BarBullet").ToString());
         Run("touch 600 100; frames 1");
         Assert.Equal(-1.5625f, Position("Player").x, 3);
         Run("frames 80");
