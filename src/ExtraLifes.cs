@@ -35,8 +35,8 @@ public class ExtraLifes : MonoBehaviour {
 	public void OnEnable(){
 		score = 0;
 		lifes = 0;
-		CalculateNextLifeScore ();
 		currLifes = allProperties.getLifes ();
+		CalculateNextLifeScore ();
 		refreshText ();
 	}
 

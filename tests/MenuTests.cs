@@ -134,6 +134,8 @@ public class MenuTests : GameTest
         Assert.Equal("Lifes: 5", Text("Lifes"));
         Assert.Equal("Score: 10", Text("Score"));
         Assert.Equal(5, PlayerPrefs.GetInt("lifes"));
+        Run("click Temp setLifes 10; click Canvas OpenPanel ExtraLifes");
+        Assert.Equal("240", Text("NextLifeCost"));
     }
 
     [Fact]
