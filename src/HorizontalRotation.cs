@@ -20,7 +20,7 @@ public class HorizontalRotation : MonoBehaviour {
 		GetComponent<Rigidbody>().useGravity=false;
 		GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
 		GetComponent<Rigidbody>().angularDrag=0f;
-		GetComponent<Rigidbody>().AddTorque(transform.forward,ForceMode.VelocityChange);
+		GetComponent<Rigidbody>().AddTorque(transform.forward*force*coEfficent,ForceMode.VelocityChange);
 	}
 	
 	// Update is called once per frame

@@ -232,10 +232,10 @@ public class LevelTests : GameTest
         Rigidbody body = Get<Rigidbody>("HorizontalRotation");
         Assert.False(body.useGravity);
         Assert.Equal(RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY, body.constraints);
-        Assert.Equal(1f, body.angularVelocity.z);
+        Assert.Equal(-7f, body.angularVelocity.z);
         Run("show Spinning; show HorizontalRotation");
         Assert.Equal(1, Count("Spinning pos=(-1.5, 0.8, 0) rot=-1.3 "));
-        Assert.Equal(1, Count("HorizontalRotation pos=(1, -0.5, 0) rot=14.9 "));
+        Assert.Equal(1, Count("HorizontalRotation pos=(1, -0.5, 0) rot=-104.3 "));
     }
 
     [Fact]
