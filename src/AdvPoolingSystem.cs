@@ -67,7 +67,7 @@ public class AdvPoolingSystem : MonoBehaviour
 		}
 		else
 		{
-			Destroy(this.gameObject);
+			Object.Destroy(this.gameObject);
 		}
     }
 
@@ -190,7 +190,10 @@ public class AdvPoolingSystem : MonoBehaviour
 	{
         GameObject temp = GetPoolObject(itemType);
 
-		temp.SetActive (true);
+		if( temp != null )
+		{
+			temp.SetActive (true);
+		}
 
         return temp;
 	}

@@ -441,7 +441,7 @@ public class BollController : MonoBehaviour
     /// </summary>
     public bool getIsPasser()
     {
-        return isPasser;
+        return CurrentbollType == DiffBolls.passer;
     }
 
     /// <summary>
