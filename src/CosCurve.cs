@@ -24,9 +24,9 @@ public class CosCurve : MonoBehaviour {
 	public void LateUpdate(){
 		Vector3 temp = transform.position;
 		if(isXaxis){
-			temp.x = x+Mathf.Cos(Time.time*speed+0.017453292f*degress)*coEff;
+			temp.x = x+Mathf.Cos(Time.time*speed+Mathf.Deg2Rad*degress)*coEff;
 		}else{
-			temp.y = y+Mathf.Cos(Time.time*speed+0.017453292f*degress)*coEff;	
+			temp.y = y+Mathf.Cos(Time.time*speed+Mathf.Deg2Rad*degress)*coEff;	
 		}
 		transform.position = temp;
 	}

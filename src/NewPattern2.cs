@@ -18,7 +18,7 @@ public class NewPattern2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector3 temp = transform.position;
-		temp.y = y + Mathf.Abs(Mathf.Sin(Time.time*speed+0.017453292f*degress)*coEff);
+		temp.y = y + Mathf.Abs(Mathf.Sin(Time.time*speed+Mathf.Deg2Rad*degress)*coEff);
 		transform.position = temp;
 	}
 }

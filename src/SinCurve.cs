@@ -19,7 +19,7 @@ public class SinCurve : MonoBehaviour {
 	// Update is called once per frame
 	public void LateUpdate () {
 		Vector3 temp = transform.position;
-		temp.y = y+Mathf.Sin(Time.time*speed+0.017453292f*degress)*coEff;
+		temp.y = y+Mathf.Sin(Time.time*speed+Mathf.Deg2Rad*degress)*coEff;
 		transform.position = temp;
 	}
 }
