@@ -21,7 +21,7 @@ public class AndroidScreenShoots : MonoBehaviour
     IEnumerator TakeScreenShot()
     {
         yield return new WaitForEndOfFrame();
-        string datction = DateTime.Now.ToFileTime().ToString();
-        Application.CaptureScreenshot(datction + ".png");
+        string fileTime = DateTime.Now.ToFileTime().ToString();
+        Application.CaptureScreenshot(fileTime + ".png");
     }
 }
