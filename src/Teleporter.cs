@@ -17,16 +17,16 @@ public class Teleporter : MonoBehaviour {
 				if(!other.gameObject.GetComponent<Properties> ().isEnter)
 				{					
 					// The object keeps its offset from the teleporter centre. Example: teleporter
-					// at (1, 0) and ball at (1.2, 0.5) give dist -0.2 and dist2 -0.5, so a point
+					// at (1, 0) and ball at (1.2, 0.5) give distX -0.2 and distY -0.5, so a point
 					// at (-3, 4) places the ball at (-2.8, 4.5).
-					float dist = transform.position.x - other.gameObject.transform.position.x;
-					float dist2 = transform.position.y - other.gameObject.transform.position.y;
+					float distX = transform.position.x - other.gameObject.transform.position.x;
+					float distY = transform.position.y - other.gameObject.transform.position.y;
 					Vector2 tempVelocity = other.gameObject.GetComponent<Rigidbody2D>().velocity;
 
 					other.gameObject.GetComponent<Rigidbody2D>().isKinematic = true;
 					Vector3 tempT = teleportingPoint.position;
-					tempT.x -= dist;
-					tempT.y -= dist2;
+					tempT.x -= distX;
+					tempT.y -= distY;
 					other.gameObject.transform.position = tempT;
 					other.gameObject.GetComponent<Rigidbody2D>().isKinematic = false;
 					if(inverse){
