@@ -29,7 +29,7 @@ public class PlayAds : MonoBehaviour
         date = System.DateTime.Now.ToString("MM:dd:yyyy");
 
         //For ordinary Adds
-        if (date.ToString() != PlayerPrefs.GetString(ORDINARY_ADDS_TIME))//Means new Day
+        if (date != PlayerPrefs.GetString(ORDINARY_ADDS_TIME))//Means new Day
         {
             PlayerPrefs.SetString(ORDINARY_ADDS_TIME, date);
             ordinaryAddsCount = 0;
@@ -41,7 +41,7 @@ public class PlayAds : MonoBehaviour
         }
 
         //For Rewarded Adds
-        if (date.ToString() != PlayerPrefs.GetString(REWARDED_ADDS_TIME))//New Day
+        if (date != PlayerPrefs.GetString(REWARDED_ADDS_TIME))//New Day
         {
             PlayerPrefs.SetString(REWARDED_ADDS_TIME, date);
             rewardedAddsCount = 0;

@@ -44,15 +44,15 @@ public class UpgradesSelection : MonoBehaviour
 
                 if (j == 0)
                 {
-                    tempChar.isUnlock = (PlayerPrefs.GetInt(tempPlayerPrefString.ToString() + "_" + i + "_" + j, 0) == 0) ? true : true;
+                    tempChar.isUnlock = (PlayerPrefs.GetInt(tempPlayerPrefString + "_" + i + "_" + j, 0) == 0) ? true : true;
                 }
                 else
                 {
-                    tempChar.isUnlock = (PlayerPrefs.GetInt(tempPlayerPrefString.ToString() + "_" + i + "_" + j, 0) == 0) ? false : true;
+                    tempChar.isUnlock = (PlayerPrefs.GetInt(tempPlayerPrefString + "_" + i + "_" + j, 0) == 0) ? false : true;
                 }
                
             }
-            itemList[i].selectedItemNo = PlayerPrefs.GetInt(tempPlayerPrefString.ToString() + "_no_" + i, 0);
+            itemList[i].selectedItemNo = PlayerPrefs.GetInt(tempPlayerPrefString + "_no_" + i, 0);
         }
 		
 	}
@@ -93,7 +93,7 @@ public class UpgradesSelection : MonoBehaviour
 			if(tempName == name)
 			{
 				itemList[j].selectedItemNo = i;
-				PlayerPrefs.SetInt (tempName.ToString ()+"_no_"+j, i);
+				PlayerPrefs.SetInt (tempName+"_no_"+j, i);
 				break;
 			}
 		}
@@ -111,7 +111,7 @@ public class UpgradesSelection : MonoBehaviour
 			if(tempName == name)
 			{
 				itemList[j].itemCharList[i].isUnlock = isUnlock;
-				PlayerPrefs.SetInt(tempName.ToString () + "_" + j + "_" + i, (!isUnlock) ? 0:1);
+				PlayerPrefs.SetInt(tempName + "_" + j + "_" + i, (!isUnlock) ? 0:1);
 				break;
 			}	
 		}
