@@ -50,8 +50,7 @@ public class StartAppAds : MonoBehaviour
         if (intersitialAds)
         {
           
-            bool showStatus = false;
-            showStatus = StartApp.StartAppWrapper.showAd();
+            bool showStatus = StartApp.StartAppWrapper.showAd();
             StartApp.StartAppWrapper.loadAd();
             return showStatus;
         }
@@ -63,8 +62,7 @@ public class StartAppAds : MonoBehaviour
     {
         if (rewardedVideoAds)
         {
-            bool showStatus = false;
-            showStatus = StartApp.StartAppWrapper.showAd();
+            bool showStatus = StartApp.StartAppWrapper.showAd();
             StartApp.StartAppWrapper.loadAd(StartApp.StartAppWrapper.AdMode.REWARDED_VIDEO);
             return showStatus;
 
