@@ -60,7 +60,7 @@ public class MixLevels : MonoBehaviour
 
     /// <summary>
     /// Needs an Image on the same object. On sets the music parameter to 0 and shows the on sprite.
-    /// Off sets it to -80, which the file's own comments treat as muted, and shows the off sprite.
+    /// Off sets it to -80, which mutes the music, and shows the off sprite.
     /// Sound effects keep their level either way.
     /// </summary>
     private void TriggetSound(){
